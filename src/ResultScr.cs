@@ -31,6 +31,7 @@ public class ResultScr : MonoBehaviour {
 		// "Level" indexes coins, so coins needs an entry for every level index. For example, Level
 		// 3 stores coins[3] as EarnedCoins.
 		g=PlayerPrefs .GetInt("Level");
+		levn = g;
 		PlayerPrefs.SetInt ("EarnedCoins",coins[g]);
 		ReslStatus.SetActive(true);
 		shareMen.SetActive (false);
@@ -124,7 +125,7 @@ public class ResultScr : MonoBehaviour {
 		SceneManager.LoadScene ("MainMenu");
 	}
 	/// <summary>
-	/// Retry writes back the Level captured when coins were paid.
+	/// Retry writes back the Level that was just played, captured at Start.
 	/// </summary>
 	public void Retry(){
 	
