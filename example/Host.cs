@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// The host's part: starts in MainMenu and turns a player's commands into taps, keys, waits and the
-/// physics' contacts, each followed by one frame, and prints the screen as text.
+/// physics' contacts, each with one frame, and prints the screen as text.
 /// </summary>
 public static class Host
 {
@@ -30,13 +30,11 @@ public static class Host
 		} else if (verb == "wait" && word.Length == 2) {
 			for (int frames = (int)Math.Round(float.Parse(word[1], CultureInfo.InvariantCulture) * 60); frames > 0 && !Engine.Quit; frames--) Engine.Frame();
 		} else if (verb == "key" && word.Length == 2) {
-			Engine.Frame(word[1]);
+			Engine.Frame(null, word[1]);
 		} else if (verb == "tap" && word.Length == 2) {
-			Tap(word[1]);
-			Engine.Frame();
+			Engine.Frame(() => Tap(word[1]));
 		} else if ((verb == "enter" || verb == "stay" || verb == "exit" || verb == "hit") && word.Length == 3) {
-			Contact(verb, word[1], word[2]);
-			Engine.Frame();
+			Engine.Frame(() => Contact(verb, word[1], word[2]));
 		} else {
 			Console.WriteLine(Usage);
 		}

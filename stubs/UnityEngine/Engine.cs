@@ -39,8 +39,11 @@ namespace UnityEngine
 			Wake();
 		}
 
-		/// <summary>One frame of 1/60 s, with the named keys held.</summary>
-		public static void Frame(params string[] heldKeys)
+		/// <summary>
+		/// One frame of 1/60 s, with the named keys held. The player's input (taps, and the physics'
+		/// contacts) comes as in Unity: after Start, before Update.
+		/// </summary>
+		public static void Frame(Action input = null, params string[] heldKeys)
 		{
 			keys.UnionWith(heldKeys);
 			clock += Time.deltaTime;
@@ -50,6 +53,7 @@ namespace UnityEngine
 					Call(b, "Start");
 				}
 			}
+			if (input != null) input();
 			foreach (Behaviour b in behaviours.ToArray()) if (b.started && Runs(b)) Call(b, "Update");
 			for (Invocation next = Due(); next != null; next = Due()) {
 				invokes.Remove(next);
