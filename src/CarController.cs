@@ -54,12 +54,15 @@ namespace UnityStandardAssets.Vehicles.Car
 				return;
 			}
 			// One shift a press; a press in neutral is the launch's alone.
-			if (m_PressRead || m_GearNum == -1)
+			if (m_PressRead)
 			{
-				m_PressRead = true;
 				return;
 			}
 			m_PressRead = true;
+			if (m_GearNum == -1)
+			{
+				return;
+			}
 			if (Gearrup && m_GearNum < 5)
 			{
 				m_NextGear = m_GearNum + 1;

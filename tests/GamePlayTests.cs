@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityStandardAssets.Vehicles.Car;
 using Xunit;
 
 public class GamePlayTests : Game
