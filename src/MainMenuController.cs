@@ -146,19 +146,19 @@ public class MainMenuController : MonoBehaviour {
 				}
 			}
 		}
-		// Escape is the Android back button. GetKey stays true while it is held, so these checks
-		// fire on every frame it is down.
-		if (Input.GetKey("escape")&&intro.activeSelf) {
+		// Escape is the Android back button. GetKeyDown is true only on the frame it goes down, so
+		// holding it steps back one panel and does not go on to quit.
+		if (Input.GetKeyDown("escape")&&intro.activeSelf) {
 			Exit ();
 		}
-		if (Input.GetKey ("escape")&&LevelSelection.activeSelf) {
+		if (Input.GetKeyDown ("escape")&&LevelSelection.activeSelf) {
 			intro.SetActive (true);
 			MainSelection.SetActive (true);
 			LevelSelection.SetActive (false);
 			TrainSel.SetActive (false);
 			TrainSel1.SetActive (false);
 		}
-		if (Input.GetKey ("escape") && TrainSel1.activeSelf) {
+		if (Input.GetKeyDown ("escape") && TrainSel1.activeSelf) {
 			intro.SetActive(false);
 			MainSelection.SetActive (false);
 			LevelSelection.SetActive (true);

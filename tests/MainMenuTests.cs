@@ -100,6 +100,8 @@ public class MainMenuTests : Game
 		Assert.True(Shown("PlayNow") && !Shown("buy2"));
 		Do("key escape");
 		Assert.True(Shown("LevelSelection") && !Shown("TrainSel1"));
+		Do("tap L1", "key escape", "key escape", "key escape");
+		Assert.True(Shown("LevelSelection") && !Engine.Quit);
 		Do("tap L1", "tap TrainSelBack");
 		Assert.True(Shown("LevelSelection"));
 	}

@@ -17,6 +17,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Behaviour> behaviours = new List<Behaviour>();
 		internal static readonly HashSet<string> keys = new HashSet<string>();
+		internal static readonly HashSet<string> lastKeys = new HashSet<string>();
 		internal static string nextScene;
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static double clock;
@@ -40,8 +41,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame of 1/60 s, with the named keys held. The player's input (taps, and the physics'
-		/// contacts) comes as in Unity: after Start, before Update.
+		/// One frame of 1/60 s, with the named keys held; a key held in the frame before is still held,
+		/// not pressed again. The player's input (taps, and the physics' contacts) comes as in Unity:
+		/// after Start, before Update.
 		/// </summary>
 		public static void Frame(Action input = null, params string[] heldKeys)
 		{
@@ -59,6 +61,8 @@ namespace UnityEngine
 				invokes.Remove(next);
 				Call(next.target, next.method);
 			}
+			lastKeys.Clear();
+			lastKeys.UnionWith(keys);
 			keys.Clear();
 			if (nextScene != null) Load(nextScene);
 		}

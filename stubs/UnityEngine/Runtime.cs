@@ -69,8 +69,9 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static bool GetKey(string name) { return Engine.keys.Contains(name); }
-		/// <summary>A key is held for one frame only, so it is down whenever it is held.</summary>
-		public static bool GetKeyDown(KeyCode key) { return GetKey(key.ToString().ToLower()); }
+		/// <summary>Down on the first frame of a hold only.</summary>
+		public static bool GetKeyDown(string name) { return GetKey(name) && !Engine.lastKeys.Contains(name); }
+		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(key.ToString().ToLower()); }
 	}
 
 	public static class Application
