@@ -7,8 +7,8 @@ public class LevelController : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		// levno stays 0 when Level is above Levels.Length.
-		if (PlayerPrefs.GetInt ("Level") <= Levels.Length) 
+		// levno stays 0 when Level is at or above Levels.Length.
+		if (PlayerPrefs.GetInt ("Level") < Levels.Length) 
 		{
 			levno = PlayerPrefs.GetInt("Level");
 		}

@@ -21,6 +21,10 @@ public class GamePlayTests : Game
 		Assert.True(Shown("Train2") && !Shown("Train0"));
 		Do("key escape");
 		Assert.True(Engine.Quit);
+		PlayerPrefs.SetInt("Level", 20);
+		Engine.Load("GamePlay");
+		Assert.DoesNotContain("Exception", Printed("wait 6.5"));
+		Assert.Equal(0, Pref("SelectLevel"));
 	}
 
 	[Fact]
