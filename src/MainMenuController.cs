@@ -211,6 +211,7 @@ public class MainMenuController : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("COINS") >= TrainCost1) {
 			PlayerPrefs.SetInt ("COINS", PlayerPrefs.GetInt ("COINS") - TrainCost1);
 			PlayerPrefs.SetInt ("train1", 1);
+			PlayerPrefs.SetInt ("TrainTex", 1);
 
 		} else {
 			print ("NOt Enough COins");
@@ -223,6 +224,7 @@ public class MainMenuController : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("COINS") >= TrainCost2) {
 			PlayerPrefs.SetInt ("COINS", PlayerPrefs.GetInt ("COINS") - TrainCost2);
 			PlayerPrefs.SetInt ("train2", 1);
+			PlayerPrefs.SetInt ("TrainTex", 2);
 
 		} else {
 			print ("NOt Enough COins");
@@ -234,6 +236,7 @@ public class MainMenuController : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("COINS") >= TrainCost3) {
 			PlayerPrefs.SetInt ("COINS", PlayerPrefs.GetInt ("COINS") - TrainCost3);
 			PlayerPrefs.SetInt ("train3", 1);
+			PlayerPrefs.SetInt ("TrainTex", 3);
 
 		} else {
 			print ("NOt Enough COins");

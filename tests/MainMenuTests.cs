@@ -118,6 +118,7 @@ public class MainMenuTests : Game
 		Do("tap buy1");
 		Assert.Equal(100, Pref("COINS"));
 		Assert.Equal(1, Pref("train1"));
+		Assert.Equal(1, Pref("TrainTex"));
 		Assert.True(Shown("PlayNow"));
 	}
 
