@@ -504,8 +504,8 @@ public class MainMenuController : MonoBehaviour {
 		Prev1.SetActive (true);
 		Prev2.SetActive (false);
 		Prev3.SetActive (false);
-		Next1.SetActive (true);
-		Next2.SetActive (false);
+		Next1.SetActive (false);
+		Next2.SetActive (true);
 		Next3.SetActive (false);
 		animm.Play ("TrainSElAnimprev2");
 		PlayerPrefs.SetInt ("TrainSelect", 1);

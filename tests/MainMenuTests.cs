@@ -98,6 +98,8 @@ public class MainMenuTests : Game
 		Do("tap next1", "tap next2");
 		Assert.Equal(2, Pref("TrainTex"));
 		Assert.True(Shown("PlayNow") && !Shown("buy2"));
+		Do("tap prev2", "tap next2");
+		Assert.Equal(2, Pref("TrainSelect"));
 		Do("key escape");
 		Assert.True(Shown("LevelSelection") && !Shown("TrainSel1"));
 		Do("tap L1", "key escape", "key escape", "key escape");
