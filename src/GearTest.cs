@@ -17,10 +17,10 @@ public class GearTest : MonoBehaviour
 	[HideInInspector]
 	public float traf;
 	/// <summary>
-	/// These are mostly one-shot latches. Rev and Rev1 are reopened by Revs, and b1 and b2 steer
-	/// the idle gauge sweep.
+	/// These are mostly one-shot latches. yellowRevReady and redRevReady are reopened by Revs, and
+	/// sweepUp and sweepDown steer the idle gauge sweep.
 	/// </summary>
-	private bool a = true,abc = true,Rev = true,Rev1 = true,b = true,bcd = true,b1 = true,b2;
+	private bool introPending = true,speedCamPending = true,yellowRevReady = true,redRevReady = true,reopenRevs = true,sixthGearCamPending = true,sweepUp = true,sweepDown;
 	public CarController cc;
 	public CarUserControl Con;
 	public CarAIControl CA;
@@ -49,28 +49,28 @@ public class GearTest : MonoBehaviour
 	void Update ()
 	{
 		Gear.text = "" + cc.PlayerGear;
-		Speed.text = "" + (int)(cc.CurrentSpeed);
+		Speed.text = "" + cc.curSpeed;
 		
 		//Rev Animation
 		if (cc.m_GearNum == -1) 
 		{
-			if (b1) 
+			if (sweepUp) 
 			{
 				Comp = Comp + 0.01f;
 			}
-			if (b2) 
+			if (sweepDown) 
 			{
 				Comp = Comp - 0.01f;
 			}
 			if (GearObj.GetComponent<UISlider>().value  > 0.83) 
 			{
-				b2 = true;
-				b1 = false;
+				sweepDown = true;
+				sweepUp = false;
 			}
 			if (GearObj.GetComponent<UISlider>().value < 0.1) 
 			{
-				b1 = true;
-				b2 = false;
+				sweepUp = true;
+				sweepDown = false;
 			}
 			GearObj.GetComponent<UISlider>().value = Mathf.Lerp(0, Comp, 1);
 		}
@@ -155,12 +155,12 @@ public class GearTest : MonoBehaviour
 			SP.Parti = true;
 			cc.m_CarDriveType = CarDriveType.FourWheelDrive;
 			cc.Move (0, 0, -0.05f, 1);
-			if(Rev)
+			if(yellowRevReady)
 			{
 				anim.Play ("MainCamAnimSpeed 4");
 				
 				Invoke ("Revs", 4f);
-				Rev = false;
+				yellowRevReady = false;
 			}
 			// Braking lasts until Forc runs 3 s later. Input stays off until Res.
 			AddingForce.AFref.b = true;
@@ -180,13 +180,13 @@ public class GearTest : MonoBehaviour
 			cc.m_CarDriveType = CarDriveType.FourWheelDrive;
 			cc.Move (0, 0, -0.05f, 1);
 			SP.Parti = true;
-			if(Rev1)
+			if(redRevReady)
 			{
 				anim.Play ("MainCamAnimSpeed 3");
 				overrev = true;
 				
 				Invoke ("Revs", 4f);
-				Rev1 = false;
+				redRevReady = false;
 			}
 			AddingForce.AFref.b = true;
 			Invoke ("Forc", 3f);
@@ -224,15 +224,15 @@ public class GearTest : MonoBehaviour
 			CA.enabled = true;
 		}
 		
-		if (cc.CurrentSpeed >= 90 && abc) 
+		if (cc.CurrentSpeed >= 90 && speedCamPending) 
 		{
 			anim.Play("MainCamAnimSpeed 2");
-			abc = false;
+			speedCamPending = false;
 		}
-		if (cc.m_GearNum == 6 && bcd) 
+		if (cc.m_GearNum == 6 && sixthGearCamPending) 
 		{
 			anim.Play("MainCamAnimSpeed 2");
-			bcd = false;
+			sixthGearCamPending = false;
 		}
 		
 		// A shift above 0.95 gives input back at once if an over-rev had disabled it.
@@ -242,13 +242,13 @@ public class GearTest : MonoBehaviour
 			Con.b1 = true;
 			Invoke ("Res", 1f);
 		}
-		// Intro chain, started once by a: fade in, then after 1 s Low2 fades out and plays
+		// Intro chain, started once by introPending: fade in, then after 1 s Low2 fades out and plays
 		// StartState2. 2.3 s later Low1 fades in, and 2 s after that Low plays StartState3.
-		if (anim.GetCurrentAnimatorStateInfo(0).IsName("MainCamIdleState") && a) 
+		if (anim.GetCurrentAnimatorStateInfo(0).IsName("MainCamIdleState") && introPending) 
 		{
 			Fade.fadeRef.FullFad = true;
 			Invoke("Low2", 1);
-			a = false;
+			introPending = false;
 		}
 		if (anim.GetCurrentAnimatorStateInfo(0).IsName("MainCamAnimStartState3")) 
 		{
@@ -279,10 +279,10 @@ public class GearTest : MonoBehaviour
 	}
 	void Revs()
 	{
-		if (b) 
+		if (reopenRevs) 
 		{
-			Rev1 = true;
-			Rev = true;
+			redRevReady = true;
+			yellowRevReady = true;
 		}
 	}
 	void Res()
