@@ -7,15 +7,15 @@ public class ContactColl : MonoBehaviour
 	/// Latches the derail handling to one run, even if the player touches again before the scene
 	/// loads.
 	/// </summary>
-	private bool a = true;
+	private bool firstHit = true;
 	void OnCollisionEnter(Collision collision)
 	{
-		if (collision.transform.tag == "Player" && a) 
+		if (collision.transform.tag == "Player" && firstHit) 
 		{
 			PlayerPrefs.SetInt ("Lev", 2);
 			PlayerPrefs.SetString ("Result", "Train DeRailed");
 			Invoke ("Retry", 1.5f);
-			a = false;
+			firstHit = false;
 		}
 	}
 	void Retry()

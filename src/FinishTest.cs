@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityStandardAssets.Vehicles.Car;
 public class FinishTest : MonoBehaviour {
 	public GameObject MainCam,FinishCam;
-	private bool you = true;
+	private bool firstFinisher = true;
 	// Use this for initialization
 	void Start ()
 	{
@@ -17,11 +17,11 @@ public class FinishTest : MonoBehaviour {
 		{
 			// Only the first finisher writes the result. The player gets Lev 1 and Level + 1, and
 			// the enemy gets Lev 0.
-			if(you)
+			if(firstFinisher)
 			{
 				PlayerPrefs.SetInt("Lev", 1);
 				PlayerPrefs.SetInt("Level", PlayerPrefs.GetInt("Level") + 1);
-				you = false;
+				firstFinisher = false;
 			}
 			MainCam.SetActive (false);
 			FinishCam.SetActive(true);
@@ -35,10 +35,10 @@ public class FinishTest : MonoBehaviour {
 
 		if (other.transform.tag == "enemy") 
 		{
-			if(you)
+			if(firstFinisher)
 			{
 				PlayerPrefs.SetInt("Lev", 0);
-				you = false;
+				firstFinisher = false;
 			}
 			MainCam.SetActive (false);
 			FinishCam.SetActive(true);	

@@ -10,7 +10,7 @@ public class TutorialSCR : MonoBehaviour
     /// Either dismiss method clears this, after which Update never shows the acceleration hint
     /// again.
     /// </summary>
-    private bool block = true;
+    private bool showHint = true;
 
     // Start is called before the first frame update
     void Start()
@@ -23,7 +23,7 @@ public class TutorialSCR : MonoBehaviour
     void Update()
     {
         // Reapplied every frame on level 0 while "Tut" is 1, until dismissed.
-        if(PlayerPrefs.GetInt("SelectLevel")==0 && PlayerPrefs.GetInt("Tut") == 1 && block)
+        if(PlayerPrefs.GetInt("SelectLevel")==0 && PlayerPrefs.GetInt("Tut") == 1 && showHint)
         {
             AccelTut.SetActive(true);
             GearTut.SetActive(false);
@@ -32,12 +32,12 @@ public class TutorialSCR : MonoBehaviour
     public void Method1(){
         AccelTut.SetActive(false);
         GearTut.SetActive(true);
-        block = false;
+        showHint = false;
     }
     public void Method2()
     {
         AccelTut.SetActive(false);
         GearTut.SetActive(false);
-        block = false;
+        showHint = false;
     }
 }
