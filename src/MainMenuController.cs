@@ -51,7 +51,7 @@ public class MainMenuController : MonoBehaviour {
 	public int TrainCost3;
 
 	long  levelCount;
-	Animator animm;
+	Animator anim;
 
 	void  Start () {
 
@@ -85,7 +85,7 @@ public class MainMenuController : MonoBehaviour {
 		// so level buttons 0 to 5 get unlocked.
 		l = PlayerPrefs.GetInt ("MaxLevelNo")+1;
 
-		animm = SelCam.GetComponent<Animator> ();
+		anim = SelCam.GetComponent<Animator> ();
 
 		Buy1.SetActive (false);
 		Buy2.SetActive (false);
@@ -100,7 +100,7 @@ public class MainMenuController : MonoBehaviour {
 		MainSelection.SetActive (false);
 		LevelSelection.SetActive (true);
 	}
-	void Loadddiing(){
+	void ShowLoading(){
 		SettingsMenu.SetActive (false);
 		StoreMenu.SetActive (false);
 		MainSelection.SetActive (false);
@@ -407,7 +407,7 @@ public class MainMenuController : MonoBehaviour {
 		Next3.SetActive (false);
 
 
-		animm.Play ("TrainSElAnim");
+		anim.Play ("TrainSElAnim");
 		PlayerPrefs.SetInt ("TrainSelect", 1);
 
 		if (PlayerPrefs.GetInt ("train1") == 1) {
@@ -437,7 +437,7 @@ public class MainMenuController : MonoBehaviour {
 		Next2.SetActive (false);
 		Next3.SetActive (true);
 
-		animm.Play ("TrainSElAnim1");
+		anim.Play ("TrainSElAnim1");
 		PlayerPrefs.SetInt ("TrainSelect", 2);
 		if (PlayerPrefs.GetInt ("train2") == 1) {
 			PlayerPrefs.SetInt ("TrainTex", 2);
@@ -462,7 +462,7 @@ public class MainMenuController : MonoBehaviour {
 		Next1.SetActive (false);
 		Next2.SetActive (false);
 		Next3.SetActive (false);
-		animm.Play ("TrainSElAnim2");
+		anim.Play ("TrainSElAnim2");
 		PlayerPrefs.SetInt ("TrainSelect", 3);
 		if (PlayerPrefs.GetInt ("train3") == 1) {
 			PlayerPrefs.SetInt ("TrainTex", 3);
@@ -487,7 +487,7 @@ public class MainMenuController : MonoBehaviour {
 		Next1.SetActive (true);
 		Next2.SetActive (false);
 		Next3.SetActive (false);
-		animm.Play ("TrainSElAnimPrev1");
+		anim.Play ("TrainSElAnimPrev1");
 		// Train 0 needs no purchase, so going back to it always offers Play and clears the price.
 		PlayerPrefs.SetInt ("TrainTex", 0);
 		PlayerPrefs.SetInt ("TrainSelect", 0);
@@ -507,7 +507,7 @@ public class MainMenuController : MonoBehaviour {
 		Next1.SetActive (false);
 		Next2.SetActive (true);
 		Next3.SetActive (false);
-		animm.Play ("TrainSElAnimprev2");
+		anim.Play ("TrainSElAnimprev2");
 		PlayerPrefs.SetInt ("TrainSelect", 1);
 		if (PlayerPrefs.GetInt ("train1") == 1) {
 			PlayerPrefs.SetInt ("TrainTex", 1);
@@ -535,7 +535,7 @@ public class MainMenuController : MonoBehaviour {
 		Next1.SetActive (false);
 		Next2.SetActive (false);
 		Next3.SetActive (true);
-		animm.Play ("TrainSElAnimPrev3");
+		anim.Play ("TrainSElAnimPrev3");
 		PlayerPrefs.SetInt ("TrainSelect", 2);
 		if (PlayerPrefs.GetInt ("train2") == 1) {
 			PlayerPrefs.SetInt ("TrainTex", 2);
@@ -561,7 +561,7 @@ public class MainMenuController : MonoBehaviour {
 	/// The loading panel is shown first so it stays on screen while the scene loads.
 	/// </summary>
 	public void PlayNow(){
-		Loadddiing ();
+		ShowLoading ();
 		SceneManager.LoadScene ("GamePlay");
 	}
 	public void UnlockAllLevelBtn(){

@@ -16,9 +16,6 @@ public class ResultScr : MonoBehaviour {
 
 	bool   Win;
 	bool   fail;
-	int g;
-	int x;
-	int y;
 	int levn;
 	public int[] coins;
 	// Use this for initialization
@@ -30,9 +27,8 @@ public class ResultScr : MonoBehaviour {
 		Fail.SetActive(false);
 		// "Level" indexes coins, so coins needs an entry for every level index. For example, Level
 		// 3 stores coins[3] as EarnedCoins.
-		g=PlayerPrefs .GetInt("Level");
-		levn = g;
-		PlayerPrefs.SetInt ("EarnedCoins",coins[g]);
+		levn = PlayerPrefs.GetInt("Level");
+		PlayerPrefs.SetInt ("EarnedCoins",coins[levn]);
 		ReslStatus.SetActive(true);
 		shareMen.SetActive (false);
 		Loadn.SetActive (false);
@@ -87,8 +83,7 @@ public class ResultScr : MonoBehaviour {
 		// Setting Lev to 3 keeps the payout from repeating on later frames. Level 0 never pays.
 		// For example, 200 coins plus 50 earned stores 250.
 		if (Win && PlayerPrefs.GetInt ("Level") != 0 ) {
-			int d = PlayerPrefs.GetInt ("COINS") + PlayerPrefs.GetInt("EarnedCoins");
-			PlayerPrefs.SetInt ("COINS", d);
+			PlayerPrefs.SetInt ("COINS", PlayerPrefs.GetInt ("COINS") + PlayerPrefs.GetInt("EarnedCoins"));
 
 			TC.text = string.Empty + PlayerPrefs.GetInt ("COINS");
 
@@ -116,12 +111,12 @@ public class ResultScr : MonoBehaviour {
 	}
 
 	public void Play(){
-		Loadinggg ();
+		ShowLoading ();
 		SceneManager.LoadScene ("GamePlay");
 	}
 
 	public void Home(){
-		Loadinggg ();
+		ShowLoading ();
 		SceneManager.LoadScene ("MainMenu");
 	}
 	/// <summary>
@@ -130,7 +125,7 @@ public class ResultScr : MonoBehaviour {
 	public void Retry(){
 	
 		PlayerPrefs.SetInt ("Level",levn);
-		Loadinggg ();
+		ShowLoading ();
 
 		SceneManager.LoadScene ("GamePlay");
 	}
@@ -144,7 +139,7 @@ public class ResultScr : MonoBehaviour {
 		shareMen.SetActive (true);
 	}
 
-	void Loadinggg(){
+	void ShowLoading(){
 		Loadn.SetActive (true);
 		Pass.SetActive (false);
 		Fail.SetActive (false);
