@@ -46,53 +46,53 @@ public class AddingForce : MonoBehaviour
 		}
 		
 		if (count == 1 && !GT.overrev) {
-			foreach(GameObject Train1 in Train)
+			foreach(GameObject train in Train)
 			{
-				Train1.gameObject.GetComponent<Rigidbody>().AddForce (0, 0, 100, ForceMode.Impulse);
+				train.GetComponent<Rigidbody>().AddForce (0, 0, 100, ForceMode.Impulse);
 				Invoke("Speed", 1);
 			}
 		}
 		if (count == 2 && !GT.overrev) {
-			foreach(GameObject Train1 in Train)
+			foreach(GameObject train in Train)
 			{
-				Train1.gameObject.GetComponent<Rigidbody>().AddForce (0, 0, 250, ForceMode.Impulse);
+				train.GetComponent<Rigidbody>().AddForce (0, 0, 250, ForceMode.Impulse);
 				Invoke("Speed", 1);
 			}
 			
 		}
 		if (count == 3 && !GT.overrev) {
-			foreach(GameObject Train1 in Train)
+			foreach(GameObject train in Train)
 			{
-				Train1.gameObject.GetComponent<Rigidbody>().AddForce (0, 0, 250, ForceMode.Impulse);
+				train.GetComponent<Rigidbody>().AddForce (0, 0, 250, ForceMode.Impulse);
 				Invoke("Speed", 1);
 			}
 		}
 		if (count == 4 && !GT.overrev) {
-			foreach(GameObject Train1 in Train)
+			foreach(GameObject train in Train)
 			{
 				
-				Train1.gameObject.GetComponent<Rigidbody>().AddForce (0, 0, 300, ForceMode.Impulse);
+				train.GetComponent<Rigidbody>().AddForce (0, 0, 300, ForceMode.Impulse);
 				Invoke("Speed", 1);
 			}
 		}
 		if (count == 5 && !GT.overrev) {
-			foreach(GameObject Train1 in Train)
+			foreach(GameObject train in Train)
 			{
-				Train1.gameObject.GetComponent<Rigidbody>().AddForce (0, 0, 300, ForceMode.Impulse);
+				train.GetComponent<Rigidbody>().AddForce (0, 0, 300, ForceMode.Impulse);
 				Invoke("Speed", 1);
 			}
 		}
 		if (count == 6 && !GT.overrev) {
-			foreach(GameObject Train1 in Train)
+			foreach(GameObject train in Train)
 			{
-				Train1.gameObject.GetComponent<Rigidbody>().AddForce (0, 0, 400, ForceMode.Impulse);
+				train.GetComponent<Rigidbody>().AddForce (0, 0, 400, ForceMode.Impulse);
 				Invoke("Speed", 1);
 			}
 		}
 		if (count == 7 && !GT.overrev) {
-			foreach(GameObject Train1 in Train)
+			foreach(GameObject train in Train)
 			{
-				Train1.gameObject.GetComponent<Rigidbody>().AddForce (0, 0, 400, ForceMode.Impulse);
+				train.GetComponent<Rigidbody>().AddForce (0, 0, 400, ForceMode.Impulse);
 				Invoke("Speed", 1);
 			}
 		}
@@ -101,7 +101,7 @@ public class AddingForce : MonoBehaviour
 		// times per frame.
 		if (b == true) 
 		{
-			foreach(GameObject Train1 in Train)
+			foreach(GameObject train in Train)
 			{
 				cc.Move(0, 0, -0.05f, 1);
 			}
@@ -110,14 +110,14 @@ public class AddingForce : MonoBehaviour
 		// on every frame until then.
 		if(Spp == true)
 		{
-			foreach(GameObject Train1 in Train)
+			foreach(GameObject train in Train)
 			{
-				Train1.gameObject.GetComponent<Rigidbody>().AddForce (0, 0, 500, ForceMode.Impulse);
+				train.GetComponent<Rigidbody>().AddForce (0, 0, 500, ForceMode.Impulse);
 			}
 		}
 		if (need == true) 
 		{
-			foreach(GameObject Train1 in Train)
+			foreach(GameObject train in Train)
 			{
 				cc.Move(0, 0, -0.01f, 0);
 			}
@@ -125,9 +125,9 @@ public class AddingForce : MonoBehaviour
 	}
 	void Speed()
 	{
-		foreach(GameObject Train1 in Train)
+		foreach(GameObject train in Train)
 		{
-			Train1.gameObject.GetComponent<Rigidbody>().AddForce (0, 0, 0, ForceMode.Impulse);
+			train.GetComponent<Rigidbody>().AddForce (0, 0, 0, ForceMode.Impulse);
 		}
 	}
 }

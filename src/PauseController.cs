@@ -12,7 +12,6 @@ public class PauseController : MonoBehaviour {
 	public    GameObject  mute;
 	public    GameObject  unmute;
 	public    GameObject  Loadn;
-	AudioSource allAudioSources;
 	AudioSource[] aud;
 	
 	// Use this for initialization
